@@ -45,11 +45,13 @@ public static class Levels
         Make("CarLight1", -60, 1, 19).AddComponent<LightShafts>();
         Make("CarLight2", -60, 1, 21).AddComponent<LightShafts>();
         // Turned a quarter about up, so that the swing about the x axis shows in eulerAngles.z.
-        Make("oberarm", 2, 1, 5).transform.rotation = Quaternion.AngleAxis(270, Vector3.up);
-        GameObject.Find("oberarm").AddComponent<PaulasOberarm>();
+        GameObject upperArm = Make("oberarm", 2, 1, 5);
+        upperArm.transform.rotation = Quaternion.AngleAxis(270, Vector3.up);
+        upperArm.AddComponent<PaulasOberarm>();
         Make("OArmRotateAroundME", 2, 0, 5);
-        Make("unterarm", 2, 2, 5).transform.rotation = Quaternion.AngleAxis(270, Vector3.up);
-        GameObject.Find("unterarm").AddComponent<PaulasUnterarm>();
+        GameObject lowerArm = Make("unterarm", 2, 2, 5);
+        lowerArm.transform.rotation = Quaternion.AngleAxis(270, Vector3.up);
+        lowerArm.AddComponent<PaulasUnterarm>();
         Make("UArmRotateAroundME", 2, 1, 5);
         Make("BubbleSpawner", 2, 2, 5).AddComponent<ParticleSystem>();
         new GameObject("Scene01Controller").AddComponent<Scene01Controller>();
@@ -119,8 +121,9 @@ public static class Levels
         GameObject compoScreen = Make("CompoScreen", 0, 5, 20);
         compoScreen.AddComponent<Renderer>();
         compoScreen.AddComponent<MusicFFT>();
-        Make("Balloon", 5, 0, 5).AddComponent<MeshFilter>().mesh = Placeholder();
-        GameObject.Find("Balloon").AddComponent<BlowUp>();
+        GameObject balloon = Make("Balloon", 5, 0, 5);
+        balloon.AddComponent<MeshFilter>().mesh = Placeholder();
+        balloon.AddComponent<BlowUp>();
         Path("BubblePath", new Vector3(0, 0, 0), new Vector3(0, 0, 10));
         Path("BubbleInDaHouse", new Vector3(0, 0, 10), new Vector3(5, 1, 15), new Vector3(0, 2, 20));
         Path("TheEnd", new Vector3(0, 2, 20), new Vector3(0, 5, 20));

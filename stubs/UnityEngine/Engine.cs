@@ -168,16 +168,12 @@ namespace UnityEngine
                 body.force = Vector3.zero;
             }
             Live().ForEach(b => Send(b, "Update"));
-            foreach (Routine r in routines.Where(r => r.frame < frames).ToList())
+            foreach (Routine r in routines.Where(r => r.frame < frames && (!r.owner || r.waiting == null || r.waiting.isDone)).ToList())
             {
                 routines.Remove(r);
-                if (r.owner && (r.waiting == null || r.waiting.isDone))
+                if (r.owner)
                 {
                     Resume(r);
-                }
-                else if (r.owner)
-                {
-                    routines.Add(r);
                 }
             }
             foreach (Object o in destroying.ToList())
