@@ -97,7 +97,7 @@ namespace UnityEngine
             return new Quaternion(N.Quaternion.Slerp(a.q, b.q, Mathf.Lerp(0, 1, t)));
         }
 
-        public static Quaternion operator *(Quaternion a, Quaternion b) { return new Quaternion(a.q * b.q); }
+        internal static Quaternion Multiply(Quaternion a, Quaternion b) { return new Quaternion(a.q * b.q); }
         public static Vector3 operator *(Quaternion a, Vector3 v)
         {
             N.Vector3 r = N.Vector3.Transform(v.numerics, a.q);

@@ -140,7 +140,7 @@ namespace UnityEngine
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
         // Both turn and move in the object's own axes.
-        public void Rotate(Vector3 eulerAngles) { rotation = rotation * Quaternion.Euler(eulerAngles); }
+        public void Rotate(Vector3 eulerAngles) { rotation = Quaternion.Multiply(rotation, Quaternion.Euler(eulerAngles)); }
 
         public void Translate(Vector3 translation) { position = position + rotation * translation; }
 
@@ -148,7 +148,7 @@ namespace UnityEngine
         {
             Quaternion q = Quaternion.AngleAxis(angle, axis);
             position = point + q * (position - point);
-            rotation = q * rotation;
+            rotation = Quaternion.Multiply(q, rotation);
         }
 
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
