@@ -8,7 +8,7 @@ public class iTween : MonoBehaviour
     public enum EaseType { linear, easeInOutSine }
 
     Vector3[] path;
-    float time, startTime;
+    float time, startTime, length;
     EaseType ease;
 
     public static Hashtable Hash(params object[] args)
@@ -29,6 +29,11 @@ public class iTween : MonoBehaviour
         tween.time = System.Convert.ToSingle(args["time"]);
         tween.ease = (EaseType)args["easetype"];
         tween.startTime = Time.time;
+        tween.length = 0;
+        for (int i = 1; i < tween.path.Length; i++)
+        {
+            tween.length += Vector3.Distance(tween.path[i - 1], tween.path[i]);
+        }
         tween.enabled = true;
     }
 
@@ -40,12 +45,7 @@ public class iTween : MonoBehaviour
         {
             t = (1 - Mathf.Cos(t * System.MathF.PI)) / 2;
         }
-        float along = 0;
-        for (int i = 1; i < path.Length; i++)
-        {
-            along += Vector3.Distance(path[i - 1], path[i]);
-        }
-        along *= t;
+        float along = length * t;
         transform.position = path[path.Length - 1];
         for (int i = 1; i < path.Length; i++)
         {
