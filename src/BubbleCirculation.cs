@@ -5,6 +5,7 @@ public class BubbleCirculation : MonoBehaviour {
     public float circulationForce = 20;
     public float gravitationalForce = 1;
     public int randomSeed = 42;
+    static bool seeded;
     
     Vector3 GetRandomInitialForce(Vector3 focusBubblePosition, Vector3 bubbleClonePosition)
     {
@@ -17,7 +18,11 @@ public class BubbleCirculation : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        Random.seed = randomSeed;
+        if (!seeded)
+        {
+            Random.seed = randomSeed;
+            seeded = true;
+        }
         rigidbody.AddForce(GetRandomInitialForce(focusBubble.transform.position, transform.position) * circulationForce);
 	}
 

@@ -20,7 +20,7 @@ public class LevelLoadFade : MonoBehaviour {
         DontDestroyOnLoad(black);
         
         LevelLoadFade fade = (LevelLoadFade)fadeObject.GetComponent("LevelLoadFade");
-        StartCoroutine(fade.DoFade(level, fadeLength));
+        fade.StartCoroutine(fade.DoFade(level, fadeLength));
     }
     
     IEnumerator DoFade(string level, float fadeLength)

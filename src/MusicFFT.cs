@@ -61,7 +61,7 @@ public class MusicFFT : MonoBehaviour {
         }
         else
         {
-            renderer.material.SetFloat("_Glow", Mathf.Lerp(renderer.material.GetFloat("_Glow"), 0, Time.time));
+            renderer.material.SetFloat("_Glow", Mathf.Lerp(renderer.material.GetFloat("_Glow"), 0, Time.deltaTime));
         }
 	}
 }

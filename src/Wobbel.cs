@@ -63,7 +63,7 @@ public class Wobbel : MonoBehaviour
             if (waveDeformation)
             {
                 // Transform to spherical coordinates
-                float r = Mathf.Sqrt(b.magnitude);
+                float r = b.magnitude;
                 float theta = Mathf.Acos(b.y / r);
                 float phi = Mathf.Atan2(b.z, b.x);
 
@@ -72,8 +72,8 @@ public class Wobbel : MonoBehaviour
 
                 // Transform to cartesian coordinates
                 b.x = r * Mathf.Sin(theta) * Mathf.Cos(phi);
-                b.y = r * Mathf.Sin(theta) * Mathf.Sin(phi);
-                b.z = r * Mathf.Cos(theta);
+                b.y = r * Mathf.Cos(theta);
+                b.z = r * Mathf.Sin(theta) * Mathf.Sin(phi);
 
                 // Recalculate rotation
                 b = Quaternion.AngleAxis(rotation.x, Vector3.right) * b;

@@ -231,9 +231,10 @@ public class BehaviourTests : World
         Assert.Equal(0.5f, glow.GetFloat("_Glow"), 3);
         Player.spectrum[60] = 0;
         Frames(1);
-        Assert.InRange(glow.GetFloat("_Glow"), 0.01f, 0.49f);
+        float falling = glow.GetFloat("_Glow");
+        Assert.InRange(falling, 0.01f, 0.499f);
         Frames(40);
-        Assert.Equal(0, glow.GetFloat("_Glow"));
+        Assert.InRange(glow.GetFloat("_Glow"), 0.01f, falling / 2);
     }
 
     [Fact]
@@ -371,5 +372,11 @@ public class BehaviourTests : World
         Vector3[] waves = filter.mesh.vertices;
         Frames(1);
         Assert.NotEqual(waves, filter.mesh.vertices);
+        wobbel.SetWaveScale(0);
+        Frames(1);
+        for (int i = 0; i < first.Length; i++)
+        {
+            Near(first[i], filter.mesh.vertices[i], 0.001f);
+        }
     }
 }

@@ -134,6 +134,10 @@ public class LevelTests : World
         Assert.Null(Find("Fade"));
         Assert.False(black);
         Assert.Same(music, Find("Music"));
+        Find("Scene05Controler").AddComponent<LevelLoadFade>().FadeAndLoadLevel("Scene06", 0.5f);
+        Frames(60);
+        Assert.NotNull(Find("Scene06Controller"));
+        Assert.Null(Find("Fade"));
     }
 
     [Fact]
