@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static Levels;
 
-// Jobs 9 to 34: each behaviour on an object, as the engine runs it frame after frame.
+// Each behaviour on an object, as the engine runs it frame after frame.
 public class BehaviourTests : World
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 8: the player's levels, their sub-scenes at their times, and the loads between them.
+// The player's levels, their sub-scenes at their times, and the loads between them.
 public class LevelTests : World
 {
     [Fact]
