@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class MusicTime : MonoBehaviour {
 
-    private AudioSource test;
+    private AudioSource audioSource;
 
 	// Use this for initialization
 	void Start () {
-        test = gameObject.GetComponent<AudioSource>();
-        test.time = 142f;
-        test.Play();
+        audioSource = gameObject.GetComponent<AudioSource>();
+        audioSource.time = 142f;
+        audioSource.Play();
 	}
 	
 	// Update is called once per frame
