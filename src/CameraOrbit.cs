@@ -11,8 +11,7 @@ public class CameraOrbit : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-        Vector3 vec = pivotObject.transform.position;
-        transform.RotateAround(vec, Vector3.up, speed * Time.deltaTime);
+        transform.RotateAround(pivotObject.transform.position, Vector3.up, speed * Time.deltaTime);
 
 	}
 }
